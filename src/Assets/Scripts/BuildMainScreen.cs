@@ -44,6 +44,7 @@ public class BuildMainScreen : MonoBehaviour {
 			if( (v.x > -4.7f && v.x < 4.7f ) && (v.y > -1.5f && v.y < -0.1f ) )
 			{
 				Debug.Log ("Hit Delete");
+				System.IO.File.Delete(Application.persistentDataPath + "/quizzleFile.dat");
 			}
 		}
 	}
