@@ -30,7 +30,7 @@ public class Host
 		loadScene("RunQuiz");
 	}
 
-	public void loadScene(string name)
+	private void loadScene(string name)
 	{
 		scene = name;
 		SceneManager.requestedScene = null;

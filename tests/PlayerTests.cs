@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -33,7 +34,7 @@ public class PlayerTests
 	public void playerAsksEachQuestionOnceThenReturnsToTheMainMenu()
 	{
 		Host host = openPlayer();
-		var asked = new System.Collections.Generic.HashSet<string>();
+		HashSet<string> asked = new HashSet<string>();
 		for (int i = 0; i < 5; i++)
 		{
 			Question q = find(host.read("Question"));
