@@ -73,8 +73,7 @@ public class Quiz
 		int max = theQuiz.Count;
 		int random = Random.Range (0, max);
 
-		Question thisQuestion = new Question();
-		thisQuestion = (Question)theQuiz[random];
+		Question thisQuestion = (Question)theQuiz[random];
 		theQuiz.RemoveAt(random);
 
 		return thisQuestion;
@@ -82,9 +81,7 @@ public class Quiz
 
 	public Question returnAQuestion(int place)
 	{
-		Question thisQuestion = new Question();
-		thisQuestion = (Question)theQuiz[place];
-		return thisQuestion;
+		return (Question)theQuiz[place];
 	}
 
 	public ArrayList getTheQuiz()
