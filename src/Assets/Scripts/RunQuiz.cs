@@ -62,22 +62,22 @@ public class RunQuiz : MonoBehaviour
 		for(int i = 0; i < currentAnswers.Count; i++)
 		{
 			if(i == 0)
-			{ Answer1.text =  "A: " + (string)currentAnswers[i]; }
+			{ Answer1.text =  "A: " + currentAnswers[i]; }
 
 			if(i == 1)
-			{ Answer2.text =  "B: " + (string)currentAnswers[i]; }
+			{ Answer2.text =  "B: " + currentAnswers[i]; }
 
 			if(i == 2)
-			{ Answer3.text =  "C: " + (string)currentAnswers[i]; }
+			{ Answer3.text =  "C: " + currentAnswers[i]; }
 
 			if(i == 3)
-			{ Answer4.text =  "D: " + (string)currentAnswers[i]; }
+			{ Answer4.text =  "D: " + currentAnswers[i]; }
 
 			if(i == 4)
-			{ Answer5.text =  "E: " + (string)currentAnswers[i]; }
+			{ Answer5.text =  "E: " + currentAnswers[i]; }
 
 			if(i == 5)
-			{ Answer6.text =  "F: " + (string)currentAnswers[i]; }
+			{ Answer6.text =  "F: " + currentAnswers[i]; }
 		}
 
 		if(currentAnswers.Count < 3)
