@@ -21,28 +21,28 @@ public class Quiz
 
 		for(int i = 0; i < fileLines.Length; i++)
 		{
-			string temp = fileLines[i];
+			string line = fileLines[i];
 			if (i == 0)
 			{
-				quizTitle = temp;
+				quizTitle = line;
 			}
 			else
 			{
-				string[] fileSplit = temp.Split(':');
+				string[] fileSplit = line.Split(':');
 				string[] theAnwsers = fileSplit[1].Split(',');
 				Question q = new Question();
 
 				string question = fileSplit[0];
 				int correct = int.Parse(fileSplit[2]);
-				ArrayList temp2 = new ArrayList();
+				ArrayList answers = new ArrayList();
 
 				for(int j = 0; j < theAnwsers.Length; j++)
 				{
-					temp2.Add(theAnwsers[j]);
+					answers.Add(theAnwsers[j]);
 
 					if(j == theAnwsers.Length-1)
 					{
-						q.setUpQuestion(question,temp2,correct); //set up the question
+						q.setUpQuestion(question,answers,correct); //set up the question
 					}
 				}
 			
